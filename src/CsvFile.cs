@@ -104,13 +104,13 @@ namespace Aldario.Common.CsvFile
 		public void Write(Stream stream, char separator)
 		{
 			// Disposing the writer flushes buffered text and closes the caller's stream.
-			using (var sr = new StreamWriter(stream))
+			using (var sw = new StreamWriter(stream))
 			{
 				foreach (var row in this.Rows)
 				{
 					// Each line ends with the separator, so reading it back adds one empty cell
 					// per row.
-					sr.WriteLine(row.GetLine(separator));
+					sw.WriteLine(row.GetLine(separator));
 				}
 			}
 		}
