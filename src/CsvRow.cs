@@ -42,15 +42,15 @@ namespace Aldario.Common.CsvFile
 		public string GetLine(char separator)
 		{
 			// An empty row gives an empty string.
-			var row = string.Empty;
+			var line = string.Empty;
 			for (var i = 0; i < this.Items.Count; i++)
 			{
 				// A separator follows every cell, including the last, e.g. cells "a" and "b" with
 				// ';' give "a;b;".
-				row += this[i] + separator;
+				line += this[i] + separator;
 			}
 
-			return row;
+			return line;
 		}
 	}
 }
